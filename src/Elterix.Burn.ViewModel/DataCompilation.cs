@@ -1,4 +1,3 @@
-using Elterix.Burn;
 using System.ComponentModel;
 using System.Windows;
 

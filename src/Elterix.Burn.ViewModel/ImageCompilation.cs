@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows;
-using Elterix.Burn;
 using System.Windows.Interop;
 
 

@@ -1,4 +1,3 @@
-using Elterix.Burn;
 using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
@@ -6,51 +5,6 @@ using System.Windows;
 
 namespace Ellemex.Framework.Burn.ViewModel
 {
-    /// <summary>
-    /// Defines which ISO 9660 name mangling modes are supported.
-    /// </summary>
-    public enum ISO9660Mode
-    {
-        /// <summary>
-        /// ISO 9660 Standard 8.2 name mangling.
-        /// </summary>
-        isoModeStandard,
-        /// <summary>
-        /// Joliet 64 Chars name mangling extension.
-        /// </summary>
-        isoModeJoliet,
-        /// <summary>
-        /// Indicates that this instance ISO 9660 name mangling mode is no valid name mangler.
-        /// </summary>
-        invalid
-    }
-
-    /// <summary>
-    /// Identifies which UDF revision numbers are supported.
-    /// </summary>
-    public enum UDFRevisionNumber
-    {
-        rev102, // bridge-DDS
-        rev150, // CDRW
-        rev200, // DVD+R/+RW
-        rev201, // Optical disk format, DVD, DVD+RW
-        rev250, // DL DVD
-        rev260, // BDR; revision 2.60
-        invalid
-    }
-
-    /// <summary>
-    /// Partition access types of the UDF with respect to the underlying medium
-    /// </summary>
-    public enum UDFPartitionType
-    {
-        partitionAutoSelect,
-        partitionPhysical,
-        partitionVirtual,
-        partitionSparable,
-        invalid
-    }
-
     /// <summary>
     /// Defines Messages which are possible
     /// </summary>
@@ -160,16 +114,6 @@ namespace Ellemex.Framework.Burn.ViewModel
 
         NotHandled
     };
-
-    /// <summary>
-    /// Time format for CD
-    /// </summary>
-    public struct MinutesSecondsFrames
-    {
-        public int minutes;
-        public int seconds;
-        public int frames;
-    }
 
     /// <summary>
     /// Extracted I9serialized icon information from Windows OS 

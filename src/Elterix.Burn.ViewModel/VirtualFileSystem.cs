@@ -1,4 +1,3 @@
-using Elterix.Burn;
 using System.Windows;
 using System.Windows.Interop;
 

@@ -519,7 +519,7 @@ namespace Ellemex.Framework.Burn.ViewModel
 			{
 				if( node.Name == from )
 				{
-					if( node.Rename( to ) != VXSLabelError.success )
+					if( node.Rename( to ) != VXSLabelError.labelOK )
 					{
 						return;
 					}
