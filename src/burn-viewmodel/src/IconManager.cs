@@ -165,6 +165,11 @@ namespace Ellemex.Framework.Burn.ViewModel
         {
             if (null == item) throw new NullReferenceException("item cannot be null");
             System.Windows.Media.ImageSource img = item.Icon;
+
+            lock (_items)
+            {
+                _items.Remove(item);
+            }
         }
 
 
