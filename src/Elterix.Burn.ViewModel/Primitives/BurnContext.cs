@@ -338,7 +338,7 @@ namespace Ellemex.Framework.Burn.ViewModel
 		/// Gets or sets the item currently being burned or written.
 		/// </summary>
 		public static readonly DependencyProperty TransferItemProperty =
-			DependencyProperty.Register( "CurrentTransferItem",
+			DependencyProperty.Register( "TransferItem",
 										typeof( string ),
 										typeof( BurnContext ));
 
