@@ -619,6 +619,14 @@ namespace Ellemex.Framework.Burn.ViewModel
 			Actions.Burn.Dispose();
 			Actions.Erase.Dispose();
 			Actions.Eject.Dispose();
+
+			// Stop listening to the device and the compilation, which would otherwise keep this context alive
+			if( TargetDevice != null )
+			{
+				var dpd = DependencyPropertyDescriptor.FromProperty( OpticalDevice.DiscRecognitionStatusProperty, typeof( OpticalDevice ) );
+				dpd.RemoveValueChanged( TargetDevice, MediaChange );
+			}
+			Compilation = null;
         }
 		#endregion //Public Methods
 

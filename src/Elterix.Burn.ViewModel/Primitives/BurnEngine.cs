@@ -106,6 +106,12 @@ namespace Ellemex.Framework.Burn.ViewModel
 			// Register CollectionChanged event handler to update engine state with each devices list (collection) change
 			_burnModel.OpticalDevicesProvider.CollectionChanged += UpdateEngineState;
 
+			// Devices found before the engine was built raise no CollectionChanged event, so check them now
+			if( _burnModel.OpticalDevicesProvider.Count > 0 )
+			{
+				UpdateEngineState( this, null );
+			}
+
 			// Create a view to show all devices and the image recorder
 			// create the view
 			Devices = OpticalDevicesViewFactory( DevicesFilterMode.All, true );
@@ -113,7 +119,7 @@ namespace Ellemex.Framework.Burn.ViewModel
 
 
 		/// <summary>
-		/// Method to be called to recheck the state of the burn engine. Caused by CollectionChanged events
+		/// Method to be called to recheck the state of the burn engine. Caused by CollectionChanged events and by the initialization
 		/// </summary>
 		private void UpdateEngineState( object sender, NotifyCollectionChangedEventArgs e )
 		{

@@ -52,6 +52,9 @@ namespace Ellemex.Framework.Burn.ViewModel
 			// go to root
 			EnterFolder( DataCompilation.Tree.RootNode );
 
+			// show the model's label before edits are written back to it
+			VolumeLabel = DataCompilation.VolumeLabel;
+
 			// connect model VolumeLabel to our VolumeLabelProperty so changes are notified to VolumeLabel as well
 			var dpd = DependencyPropertyDescriptor.FromProperty( VolumeLabelProperty, typeof( DataCompilationVM ) );
 			dpd.AddValueChanged( this, VolumeLabelChanged );
@@ -169,6 +172,7 @@ namespace Ellemex.Framework.Burn.ViewModel
 
 			if( ( CurrentFolder != null ) && ( newCurrentFolder == CurrentFolder.Parent ) )
 			{
+				CurrentFolder.SubNodes.Remove( CurrentFolder.SubNodes.OfType<ParentLinkNode>().FirstOrDefault() ); // re-entering inserts a new one
 				CurrentFolder.UnsubscribeView();
 			}
 			else

@@ -87,6 +87,10 @@ namespace Ellemex.Framework.Burn.ViewModel
             {
                 return null;
             }
+            catch (ArgumentException)
+            {
+                return null; // no usable source path: the worker goes on with the next item
+            }
         }
 
         /// <summary>
@@ -120,7 +124,7 @@ namespace Ellemex.Framework.Burn.ViewModel
                     continue; // no icon could be fetched for this item
                 item.Dispatcher.BeginInvoke(new Action(delegate
                 {
-                    using (icon)
+                    using (icon == _FolderIcon ? null : icon) // the folder icon is cached and shared
                     {
                         item.Icon = Imaging.CreateBitmapSourceFromHIcon(
                                             icon.Handle,
