@@ -19,9 +19,9 @@ namespace Ellemex.Framework.Burn.ViewModel
     public class IconManager
     {
         /// <summary>
-        /// Indicates the self (directory) icon. 
+        /// The windows directory, a real folder to take the folder icon from.
         /// </summary>
-        private static string _AFolder;
+        private static string _WindowsFolder;
 
         /// <summary>
         /// Indicates the self (directory) icon. 
@@ -32,18 +32,18 @@ namespace Ellemex.Framework.Burn.ViewModel
         /// Gets the windows directory (which is path "\windows"), e.g. "c:\windows".
         /// </summary>
         /// <returns></returns>
-        private static string GetAFolder()
+        private static string GetWindowsFolder()
         {
-            if (string.IsNullOrEmpty(_AFolder))
+            if (string.IsNullOrEmpty(_WindowsFolder))
             {
-                _AFolder = Environment.GetEnvironmentVariable("windir");
-                if (string.IsNullOrEmpty(_AFolder))
-                    _AFolder = Environment.GetEnvironmentVariable("SystemRoot");  // winXP
+                _WindowsFolder = Environment.GetEnvironmentVariable("windir");
+                if (string.IsNullOrEmpty(_WindowsFolder))
+                    _WindowsFolder = Environment.GetEnvironmentVariable("SystemRoot");  // winXP
 
-                _AFolder += "\\";
+                _WindowsFolder += "\\";
             }
 
-            return _AFolder;
+            return _WindowsFolder;
         }
 
         private const int MicrowaitTime = 10; // [ms]
@@ -65,15 +65,15 @@ namespace Ellemex.Framework.Burn.ViewModel
                 {
                     // kinda hacked...
                     // we need a real directory, but god forbid just to draw a little icon? don't think so! 
-                    f = GetAFolder();
-                    SHFILEINFO skel = new SHFILEINFO();
-                    IntPtr hImgSmall = Win32.SHGetFileInfo(
+                    f = GetWindowsFolder();
+                    SHFILEINFO fileInfo = new SHFILEINFO();
+                    Win32.SHGetFileInfo(
                         f,
                         0,
-                        ref skel,
-                        (uint)Marshal.SizeOf(skel),
+                        ref fileInfo,
+                        (uint)Marshal.SizeOf(fileInfo),
                         Win32.SHGFI_ICON | Win32.SHGFI_SMALLICON);
-                    _FolderIcon = System.Drawing.Icon.FromHandle(skel.hIcon);
+                    _FolderIcon = System.Drawing.Icon.FromHandle(fileInfo.hIcon);
                 }
                 return _FolderIcon;
             }
@@ -168,8 +168,6 @@ namespace Ellemex.Framework.Burn.ViewModel
         public static void ItemDoesntNeedImage(VXSNode item)
         {
             if (null == item) throw new NullReferenceException("item cannot be null");
-            System.Windows.Media.ImageSource img = item.Icon;
-
             lock (_items)
             {
                 _items.Remove(item);
