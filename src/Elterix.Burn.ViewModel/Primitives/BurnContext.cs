@@ -137,18 +137,18 @@ namespace Ellemex.Framework.Burn.ViewModel
 		{
 			get
 			{
-				string ImageFileName = "";
-				object FileName = ImageFileName;
+				string imageFileName = "";
+				object fileName = imageFileName;
 
-				OnUserInteraction(UserInteractionInputType.SelectImageFile, ref FileName);
-				ImageFileName = (string)FileName;
+				OnUserInteraction(UserInteractionInputType.SelectImageFile, ref fileName);
+				imageFileName = (string)fileName;
 
-				if (string.IsNullOrEmpty(ImageFileName))
+				if (string.IsNullOrEmpty(imageFileName))
 				{
 					throw new InvalidOperationException("The RetrieveImageRecorderInfo event MUST be handled!");
 				}
 
-				return ImageFileName;
+				return imageFileName;
 			}
 		}
 
@@ -184,7 +184,7 @@ namespace Ellemex.Framework.Burn.ViewModel
 			DependencyProperty.Register("BurnProgress",
 										typeof( double ),
 										typeof( BurnContext ),
-										new UIPropertyMetadata( (double)0.0 ));
+										new UIPropertyMetadata( 0.0 ));
 		/// <summary>
 		/// Burn progress as a fraction of 1.0.
 		/// </summary>
@@ -207,7 +207,7 @@ namespace Ellemex.Framework.Burn.ViewModel
 			DependencyProperty.Register("EraseProgress",
 										typeof( double ),
 										typeof( BurnContext ),
-										new UIPropertyMetadata( (double)0.0 ));
+										new UIPropertyMetadata( 0.0 ));
 
 		/// <summary>
 		/// Erase progress as a fraction of 1.0.
@@ -639,8 +639,7 @@ namespace Ellemex.Framework.Burn.ViewModel
 		/// <returns>Copy of this BurnControl as a Freezable object.</returns>
 		protected override Freezable CreateInstanceCore()
 		{
-			var bs = new BurnContext( _burnModel );
-			return (Freezable)bs;
+			return new BurnContext( _burnModel );
 		}
 
 
@@ -658,13 +657,13 @@ namespace Ellemex.Framework.Burn.ViewModel
 				throw new ArgumentNullException( "sourceFreezable" );
 			}
 
-			var bs = (BurnContext)sourceFreezable;
+			var source = (BurnContext)sourceFreezable;
 			//the compilation cannot be cloned
 			//need to get around weirdness of WPF as this is not
 			//burn model state
 			Compilation = null;
 
-			FullErase = bs.FullErase;
+			FullErase = source.FullErase;
 
 			WritePostscript();
 		}

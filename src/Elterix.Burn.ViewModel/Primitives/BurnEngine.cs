@@ -90,8 +90,7 @@ namespace Ellemex.Framework.Burn.ViewModel
 				throw new InvalidOperationException( "BurnEngine: The BurnModel is not accessible!" );
 			}
 
-			var imgRecorder = _burnModel.OpticalDevicesProvider.CreateImageRecorder( imageCompilation );
-			return imgRecorder;
+			return _burnModel.OpticalDevicesProvider.CreateImageRecorder( imageCompilation );
 		}
 
 		#endregion //Public Methods
