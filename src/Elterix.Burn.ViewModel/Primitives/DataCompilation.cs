@@ -178,10 +178,10 @@ namespace Ellemex.Framework.Burn.ViewModel
 			else
 			{
 				newCurrentFolder.SubscribeView();
-				VXSFolderNode ParentLink = CreateParentLink( newCurrentFolder );
-				if( ParentLink != null )
+				VXSFolderNode parentLink = CreateParentLink( newCurrentFolder );
+				if( parentLink != null )
 				{
-					newCurrentFolder.SubNodes.Insert( 0, ParentLink );
+					newCurrentFolder.SubNodes.Insert( 0, parentLink );
 				}
 			}
 			CurrentFolder = newCurrentFolder;
@@ -321,7 +321,7 @@ namespace Ellemex.Framework.Burn.ViewModel
 			public void Execute( object parameter )
 			{
 				string folder = "new folder";
-				VXSLabelError res = _vm.CurrentFolder.AddNewFolder( folder, DirectoryFillMode.FillAutoRename );
+				_vm.CurrentFolder.AddNewFolder( folder, DirectoryFillMode.FillAutoRename );
 			}
 		}
 		/// <summary>
@@ -571,10 +571,10 @@ namespace Ellemex.Framework.Burn.ViewModel
 				dlg.FileName = _vm.ImagePath;
 				dlg.DefaultExt = ".nrg";
 				dlg.Filter = "Ellemex image files (.nrg)|*.nrg";
-				bool? Result = dlg.ShowDialog();
+				bool? result = dlg.ShowDialog();
 
 				// Process save file dialog box results
-				if( Result == true )
+				if( result == true )
 				{
 					_vm.ImagePath = dlg.FileName;
 				}
@@ -697,8 +697,7 @@ namespace Ellemex.Framework.Burn.ViewModel
 				_vm = vm;
 
 				// register internal handler for changed on Delete to call Execute with a valid parameter
-				ICommand Delete = _vm.Delete;
-				Delete.CanExecuteChanged +=
+				_vm.Delete.CanExecuteChanged +=
 					( sender, e ) =>
 					{
 						FireExecuteChanged();
@@ -716,9 +715,8 @@ namespace Ellemex.Framework.Burn.ViewModel
 			public bool CanExecute( object parameter )
 			{
 				IEnumerable<VXSNode> nodes = _vm.SelectedNodes;
-				ICommand Delete = _vm.Delete;
 
-				return ( nodes.Any() && ( Delete.CanExecute( nodes ) ) );
+				return ( nodes.Any() && ( _vm.Delete.CanExecute( nodes ) ) );
 			}
 			#region ICommand Members
 
@@ -737,8 +735,7 @@ namespace Ellemex.Framework.Burn.ViewModel
 					return;
 				}
 				IEnumerable<VXSNode> nodes = _vm.SelectedNodes;
-				ICommand Delete = _vm.Delete;
-				Delete.Execute( nodes );
+				_vm.Delete.Execute( nodes );
 			}
 		}
 
