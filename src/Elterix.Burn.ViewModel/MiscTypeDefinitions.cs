@@ -116,7 +116,7 @@ namespace Ellemex.Framework.Burn.ViewModel
     };
 
     /// <summary>
-    /// Extracted I9serialized icon information from Windows OS 
+    /// Extracted serialized icon information from Windows OS 
     /// </summary>
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
     public struct SHFILEINFO
